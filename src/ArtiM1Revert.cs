@@ -71,8 +71,8 @@ namespace ArtiM1Revert
                 LanguageAPI.Add("MAGE_PRIMARY_LIGHTNING_DESCRIPTION_M1Revert", "Spara un dardo infliggendo il <style=cIsDamage>280% dei danni</style> che <style=cIsDamage>esplode</style> in una piccola area. Ne contiene fino a 4.</style>", "IT");
 
                 //Japanese
-                LanguageAPI.Add("MAGE_PRIMARY_FIRE_DESCRIPTION_M1Revert", "<style=cIsDamage>発火</style>。敵に<style=cIsDamage>220%のダメージ</style>を与える。最大所持数4。</style>", "ja");
-                LanguageAPI.Add("MAGE_PRIMARY_LIGHTNING_DESCRIPTION_M1Revert", "<style=cIsDamage>220%のダメージ</style>で狭い範囲を<style=cIsDamage>爆破</style>する矢を放つ。最大所持数4。</style>", "ja");
+                LanguageAPI.Add("MAGE_PRIMARY_FIRE_DESCRIPTION_M1Revert", "<style=cIsDamage>発火</style>。敵に<style=cIsDamage>280%のダメージ</style>を与える。最大所持数4。</style>", "ja");
+                LanguageAPI.Add("MAGE_PRIMARY_LIGHTNING_DESCRIPTION_M1Revert", "<style=cIsDamage>280%のダメージ</style>で狭い範囲を<style=cIsDamage>爆破</style>する矢を放つ。最大所持数4。</style>", "ja");
 
                 //Korean
                 LanguageAPI.Add("MAGE_PRIMARY_FIRE_DESCRIPTION_M1Revert", "<style=cIsDamage>불을 붙입니다</style>. 적에게 <style=cIsDamage>280% 피해</style>를 입히는 화살을 발사합니다. 누르고 있으면 4개까지 충전됩니다.</style>", "ko");
